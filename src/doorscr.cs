@@ -44,6 +44,7 @@ public class doorscr : MonoBehaviour {
 		    // isOpen alternates on each click within range.
 		    if(!isOpen)
 		    {
+			    GetComponent<Animation>().Play("DoorOpen");
 			    isOpen = true;
 		    }
 		    else 

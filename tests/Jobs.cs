@@ -95,4 +95,20 @@ public class Jobs {
 	Assert.Equal("Diffuse", Scene.door.shader1.name);
 	Assert.Equal("Outlined-Silhouette", Scene.door.shader2.name);
     }
+
+    [Fact]
+    public void ClickPlaysTheTagsClipsInRangeOnly() {
+	foreach (var tag in new[] { "Door", "BTDrawer", "MBBigDrawer" }) {
+	    Scene.Build(tag);
+	    Near();
+	    Assert.Matches($"^Animation.Play {tag}Open\n.* isOpen True\n$", Shown("click"));
+	    Assert.Matches($"^Animation.Play {tag}Close\n.* isOpen False\n$", Shown("click"));
+	}
+	Scene.Build("Chair");
+	Near();
+	Assert.Matches("^ghost .* isOpen False\n$", Shown("click"));
+	Scene.Build("Door");
+	Scene.door.isOpen = true;
+	Assert.Matches("^ghost .* isOpen True\n$", Shown("click"));
+    }
 }
